@@ -119,3 +119,5 @@ public class Pickup : MonoBehaviour
 	{
 	}
 }
+
+public enum PickupType { Health = 0, Coin = 1 }

@@ -103,3 +103,5 @@ public class DangerTrigger : UnityEngine.MonoBehaviour
         collider.isTrigger = true;
     }
 }
+
+public enum DangerType { Hole = 0, Slope = 1, Curve = 2, Generico = 3 }
