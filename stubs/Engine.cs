@@ -103,6 +103,7 @@ namespace UnityEngine
                     Call(c, "Awake", null);
                 }
             GUI.drawn.Clear();
+            // Start once, before a behaviour's first FixedUpdate; the other messages only after it.
             foreach (string message in frameMessages)
                 foreach (MonoBehaviour b in live)
                     if (b.enabled && b.gameObject.active && !b.destroyed && b.started != (message == "Start"))
