@@ -120,9 +120,9 @@ public static class Program
             Send(ride, "OnCollisionExit", new Collision(ball.gameObject));
             Say(9, "off the " + ride + ": " + Ball(ball));
         }
-        foreach (string ride in new[] { "Carousel", "UFOsel", "Mill" })
-            Send(ride, "OnBecameInvisible", null);
         string[] rides = { "Carousel", "UFOsel", "Mill" };
+        foreach (string ride in rides)
+            Send(ride, "OnBecameInvisible", null);
         string before = Angles(rides);
         EngineHost.Step(10);
         Say(9, "off screen, angles " + before + " -> " + Angles(rides) + "; mill particles emit " + Scenes.Get<ParticleEmitter>("MillParticles").emit);
