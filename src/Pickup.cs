@@ -98,7 +98,10 @@ public class Pickup : MonoBehaviour
 			Destroy( gameObject, sound.length );
 		}
 		else
+		{
+			Destroy( guiobj );
 			Destroy( gameObject );
+		}
 	}
 
 	

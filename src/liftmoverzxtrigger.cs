@@ -36,9 +36,8 @@ public class LiftMoverZXtrigger : UnityEngine.MonoBehaviour
                 if (transform.position.x >= limitmin)
                     if (transform.position.x <= limitmax)
                     {
-                        // Uses fixedDeltaTime inside Update, so the step is fixed per frame. With
-                        // speedstep 10, dir.x 1 and fixedDeltaTime 0.02, it moves 0.2 per frame.
-                        float temp = transform.position.x + RigidController.dir.x * speedstep * UnityEngine.Time.fixedDeltaTime;
+                        // Scaled by the frame's time, so with speedstep 10 and dir.x 1 it moves 10 per second.
+                        float temp = transform.position.x + RigidController.dir.x * speedstep * UnityEngine.Time.deltaTime;
                         UnityEngine.Vector3 pos = transform.position;
                         pos.x = temp;
                         transform.position = pos;
@@ -67,7 +66,7 @@ public class LiftMoverZXtrigger : UnityEngine.MonoBehaviour
                 if (transform.position.z >= limitmin)
                     if (transform.position.z <= limitmax)
                     {
-                        float temp = transform.position.z + RigidController.dir.z * speedstep * UnityEngine.Time.fixedDeltaTime;
+                        float temp = transform.position.z + RigidController.dir.z * speedstep * UnityEngine.Time.deltaTime;
                         UnityEngine.Vector3 pos = transform.position;
                         pos.z = temp;
                         transform.position = pos;

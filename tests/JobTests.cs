@@ -229,6 +229,9 @@ public class JobTests : SceneTest
         Send("SlidingTrigger", "OnCollisionEnter", Touch("Player"));
         EngineHost.Step();
         Assert.Equal(30.1f, steered.position.z, 4);
+        Time.deltaTime = 0.04f;
+        EngineHost.Step();
+        Assert.Equal(30.3f, steered.position.z, 4);
         steered.position = new Vector3(10, 0, 32.1f);
         EngineHost.Step();
         Assert.Equal(32.05f, steered.position.z, 4);

@@ -15,6 +15,7 @@ public abstract class SceneTest
         Screen.height = 320;
         Input.acceleration = Vector3.zero;
         Time.time = 0;
+        Time.deltaTime = 0.02f;
         RigidController.dir = Vector3.zero;
         RigidController.InvertControls = false;
         SpecialFollow.altezza = 3;
