@@ -12,18 +12,16 @@ public class CloudMover : UnityEngine.MonoBehaviour
         // takes 4.8 seconds.
         if (transform.position.x < (xlimitmax) && ldirection == 0)
         {
-            float temp = transform.position.x + speedstep * UnityEngine.Time.deltaTime;
             UnityEngine.Vector3 pos = transform.position;
-            pos.x = temp;
+            pos.x += speedstep * UnityEngine.Time.deltaTime;
             transform.position = pos;
         }
         else
             ldirection = 1;
         if (transform.position.x > (xlimitmin) && ldirection == 1)
         {
-            float temp = transform.position.x - speedstep * UnityEngine.Time.deltaTime;
             UnityEngine.Vector3 pos = transform.position;
-            pos.x = temp;
+            pos.x -= speedstep * UnityEngine.Time.deltaTime;
             transform.position = pos;
         }
         else

@@ -15,9 +15,8 @@ public class LightMover : MonoBehaviour
 		if(transform.position.x < 32 && ldirection == 0)
 		{
 			// Move the object consistently per frame independent of framerate
-			var xtemp = transform.position.x + (10 * Time.deltaTime);
 			var ptemp = transform.position;
-			ptemp.x = xtemp;
+			ptemp.x += 10 * Time.deltaTime;
 			transform.position = ptemp;
 		}
 		else
@@ -30,9 +29,8 @@ public class LightMover : MonoBehaviour
 		if(transform.position.x > -32 && ldirection == 1)
 		{
 			//Move the object consistently per frame independent of framerate
-			var xtemp = transform.position.x - (10 * Time.deltaTime);
 			var ptemp = transform.position;
-			ptemp.x = xtemp;
+			ptemp.x -= 10 * Time.deltaTime;
 			transform.position = ptemp;
 		}
 		else

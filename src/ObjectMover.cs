@@ -15,9 +15,8 @@ public class ObjectMover : MonoBehaviour
 		if(transform.position.x < 12 && ldirection == 0)
 		{
 			// Move the object consistently per frame independent of framerate
-			var xtemp = transform.position.x + (6 * Time.deltaTime);
 			var ptemp = transform.position;
-			ptemp.x = xtemp;
+			ptemp.x += 6 * Time.deltaTime;
 			transform.position = ptemp;
 		}
 		else
@@ -30,9 +29,8 @@ public class ObjectMover : MonoBehaviour
 		if(transform.position.x > -12 && ldirection == 1)
 		{
 			//Move the object consistently per frame independent of framerate
-			var xtemp = transform.position.x - (6 * Time.deltaTime);
 			var ptemp = transform.position;
-			ptemp.x = xtemp;
+			ptemp.x -= 6 * Time.deltaTime;
 			transform.position = ptemp;
 		}
 		else

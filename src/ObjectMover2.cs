@@ -21,9 +21,8 @@ public class ObjectMover2 : MonoBehaviour
 		if(transform.position.z < xlimitmax && ldirection == 0)
 		{
 			// Move the object consistently per frame independent of framerate
-			var xtemp = transform.position.z + (speedstep * Time.deltaTime);
 			var ptemp = transform.position;
-			ptemp.z = xtemp;
+			ptemp.z += speedstep * Time.deltaTime;
 			transform.position = ptemp;
 		}
 		else
@@ -35,9 +34,8 @@ public class ObjectMover2 : MonoBehaviour
 		if(transform.position.z > xlimitmin && ldirection == 1)
 		{
 			//Move the object consistently per frame independent of framerate
-			var xtemp = transform.position.z - (speedstep * Time.deltaTime);
 			var ptemp = transform.position;
-			ptemp.z = xtemp;
+			ptemp.z -= speedstep * Time.deltaTime;
 			transform.position = ptemp;
 		}
 		else

@@ -33,9 +33,8 @@ public class LiftMoverTrigger : UnityEngine.MonoBehaviour
             if (ldirection == 0)
                 if (transform.position.y < (ylimitmax))
                 {
-                    float temp = transform.position.y + speedstep * UnityEngine.Time.deltaTime;
                     UnityEngine.Vector3 pos = transform.position;
-                    pos.y = temp;
+                    pos.y += speedstep * UnityEngine.Time.deltaTime;
                     transform.position = pos;
                 }
                 else
@@ -57,9 +56,8 @@ public class LiftMoverTrigger : UnityEngine.MonoBehaviour
             if (ldirection == 1)
                 if (transform.position.y > (ylimitmin))
                 {
-                    float temp = transform.position.y - speedstep * UnityEngine.Time.deltaTime;
                     UnityEngine.Vector3 pos = transform.position;
-                    pos.y = temp;
+                    pos.y -= speedstep * UnityEngine.Time.deltaTime;
                     transform.position = pos;
                 }
                 else

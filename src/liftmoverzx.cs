@@ -31,9 +31,8 @@ public class LiftMoverZX : UnityEngine.MonoBehaviour
             if (ldirection == 0)
                 if (transform.position.x < (limitmax))
                 {
-                    float temp = transform.position.x + speedstep * UnityEngine.Time.deltaTime;
                     UnityEngine.Vector3 pos = transform.position;
-                    pos.x = temp;
+                    pos.x += speedstep * UnityEngine.Time.deltaTime;
                     transform.position = pos;
                 }
                 else
@@ -43,9 +42,8 @@ public class LiftMoverZX : UnityEngine.MonoBehaviour
             if (ldirection == 1)
                 if (transform.position.x > (limitmin))
                 {
-                    float temp = transform.position.x - speedstep * UnityEngine.Time.deltaTime;
                     UnityEngine.Vector3 pos = transform.position;
-                    pos.x = temp;
+                    pos.x -= speedstep * UnityEngine.Time.deltaTime;
                     transform.position = pos;
                 }
                 else
@@ -56,9 +54,8 @@ public class LiftMoverZX : UnityEngine.MonoBehaviour
             if (ldirection == 0)
                 if (transform.position.z < (limitmax))
                 {
-                    float temp = transform.position.z + speedstep * UnityEngine.Time.deltaTime;
                     UnityEngine.Vector3 pos = transform.position;
-                    pos.z = temp;
+                    pos.z += speedstep * UnityEngine.Time.deltaTime;
                     transform.position = pos;
                 }
                 else
@@ -66,9 +63,8 @@ public class LiftMoverZX : UnityEngine.MonoBehaviour
             if (ldirection == 1)
                 if (transform.position.z > (limitmin))
                 {
-                    float temp = transform.position.z - speedstep * UnityEngine.Time.deltaTime;
                     UnityEngine.Vector3 pos = transform.position;
-                    pos.z = temp;
+                    pos.z -= speedstep * UnityEngine.Time.deltaTime;
                     transform.position = pos;
                 }
                 else

@@ -37,9 +37,8 @@ public class LiftMoverZXtrigger : UnityEngine.MonoBehaviour
                     if (transform.position.x <= limitmax)
                     {
                         // Scaled by the frame's time, so with speedstep 10 and dir.x 1 it moves 10 per second.
-                        float temp = transform.position.x + RigidController.dir.x * speedstep * UnityEngine.Time.deltaTime;
                         UnityEngine.Vector3 pos = transform.position;
-                        pos.x = temp;
+                        pos.x += RigidController.dir.x * speedstep * UnityEngine.Time.deltaTime;
                         transform.position = pos;
                         // Returning here skips the correction below while inside the limits.
                         return ;
@@ -48,16 +47,14 @@ public class LiftMoverZXtrigger : UnityEngine.MonoBehaviour
                 // input, until it is inside the range again.
                 if (transform.position.x < limitmin)
                 {
-                    float temp = transform.position.x + 0.05f;
                     UnityEngine.Vector3 pos = transform.position;
-                    pos.x = temp;
+                    pos.x += 0.05f;
                     transform.position = pos;
                 }
                 if (transform.position.x > limitmax)
                 {
-                    float temp = transform.position.x - 0.05f;
                     UnityEngine.Vector3 pos = transform.position;
-                    pos.x = temp;
+                    pos.x -= 0.05f;
                     transform.position = pos;
                 }
             }
@@ -66,25 +63,22 @@ public class LiftMoverZXtrigger : UnityEngine.MonoBehaviour
                 if (transform.position.z >= limitmin)
                     if (transform.position.z <= limitmax)
                     {
-                        float temp = transform.position.z + RigidController.dir.z * speedstep * UnityEngine.Time.deltaTime;
                         UnityEngine.Vector3 pos = transform.position;
-                        pos.z = temp;
+                        pos.z += RigidController.dir.z * speedstep * UnityEngine.Time.deltaTime;
                         transform.position = pos;
                         return ;
                     }
                 // Same correction on z: 0.05 per frame back toward the range.
                 if (transform.position.z < limitmin)
                 {
-                    float temp = transform.position.z + 0.05f;
                     UnityEngine.Vector3 pos = transform.position;
-                    pos.z = temp;
+                    pos.z += 0.05f;
                     transform.position = pos;
                 }
                 if (transform.position.z > limitmax)
                 {
-                    float temp = transform.position.z - 0.05f;
                     UnityEngine.Vector3 pos = transform.position;
-                    pos.z = temp;
+                    pos.z -= 0.05f;
                     transform.position = pos;
                 }
             }
