@@ -17,10 +17,6 @@ public class levelXZGUI : MonoBehaviour
 
 	private GUITexture gui;
 
-	public levelXZGUI()
-	{
-	}
-
 	/// <summary>
 	/// Needs scene objects named "GameControllerObj" and "Player". GameObject.Find returns null
 	/// when one is missing, and the GetComponent call after it then throws.
@@ -35,38 +31,32 @@ public class levelXZGUI : MonoBehaviour
 		// width and height are set here; x and y are set every frame in LateUpdate.
 		if (GameController.oniPad)
 		{
-			int num = 21;
 			// pixelInset is a Rect struct returned by value, so each edit is made on a copy that
 			// must be assigned back to take effect.
 			Rect pixelInset = gui.pixelInset;
-			pixelInset.width = (float)num;
+			pixelInset.width = 21;
 			gui.pixelInset = pixelInset;
-			int num2 = 21;
-			Rect pixelInset2 = gui.pixelInset;
-			pixelInset2.height = (float)num2;
-			gui.pixelInset = pixelInset2;
+			pixelInset = gui.pixelInset;
+			pixelInset.height = 21;
+			gui.pixelInset = pixelInset;
 		}
 		else if (GameController.fourthGen)
 		{
-			int num3 = 17;
 			Rect pixelInset = gui.pixelInset;
-			pixelInset.width = (float)num3;
+			pixelInset.width = 17;
 			gui.pixelInset = pixelInset;
-			int num4 = 17;
-			Rect pixelInset2 = gui.pixelInset;
-			pixelInset2.height = (float)num4;
-			gui.pixelInset = pixelInset2;
+			pixelInset = gui.pixelInset;
+			pixelInset.height = 17;
+			gui.pixelInset = pixelInset;
 		}
 		else
 		{
-			int num5 = 11;
 			Rect pixelInset = gui.pixelInset;
-			pixelInset.width = (float)num5;
+			pixelInset.width = 11;
 			gui.pixelInset = pixelInset;
-			int num6 = 11;
-			Rect pixelInset2 = gui.pixelInset;
-			pixelInset2.height = (float)num6;
-			gui.pixelInset = pixelInset2;
+			pixelInset = gui.pixelInset;
+			pixelInset.height = 11;
+			gui.pixelInset = pixelInset;
 		}
 	}
 
