@@ -53,16 +53,14 @@ public class MillController : UnityEngine.MonoBehaviour
     public virtual void  OnBecameVisible()
     {
         enabled = true;
-        UnityEngine.ParticleEmitter emitter = null;
         // Expects a ParticleEmitter on this object or a child; without one, emitter is null here.
-        emitter = (UnityEngine.ParticleEmitter) transform.GetComponentInChildren(typeof(UnityEngine.ParticleEmitter));
+        UnityEngine.ParticleEmitter emitter = (UnityEngine.ParticleEmitter) transform.GetComponentInChildren(typeof(UnityEngine.ParticleEmitter));
         emitter.emit = true;
     }
     
     public virtual void  OnBecameInvisible()
     {
-        UnityEngine.ParticleEmitter emitter = null;
-        emitter = (UnityEngine.ParticleEmitter) transform.GetComponentInChildren(typeof(UnityEngine.ParticleEmitter));
+        UnityEngine.ParticleEmitter emitter = (UnityEngine.ParticleEmitter) transform.GetComponentInChildren(typeof(UnityEngine.ParticleEmitter));
         emitter.emit = false;
         enabled = false;
     }

@@ -51,7 +51,7 @@ public class Pickup : MonoBehaviour
 				playerStatus.AddHealth( amount );
 				break;
 			case PickupType.Coin:
-                var guiitem = (GameObject) null;
+                GameObject guiitem = null;
                 if(pickupType == PickupType.Coin)
                 {
                     if(amount == 1)

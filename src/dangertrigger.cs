@@ -38,9 +38,8 @@ public class DangerTrigger : UnityEngine.MonoBehaviour
     public virtual void  Awake()
     {
         UnityEngine.GameObject balloon = null;
-        GameController gameStatus = null;
         pl = UnityEngine.GameObject.Find("Player");
-        gameStatus = (GameController) UnityEngine.Object.FindObjectOfType(typeof(GameController));
+        GameController gameStatus = (GameController) UnityEngine.Object.FindObjectOfType(typeof(GameController));
         if (! gameStatus)
             UnityEngine.Debug.Log("No link to Game Status");
         // Volume is read once at load, so later changes to SoundLevel do not affect this trigger.

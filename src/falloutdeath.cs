@@ -4,9 +4,8 @@ public class FalloutDeath : UnityEngine.MonoBehaviour
 {
     public virtual void  OnTriggerEnter(UnityEngine.Collider other)
     {
-        ThirdPersonStatus controller = null;
         // Any collider without ThirdPersonStatus, such as props, passes through harmlessly.
-        controller = (ThirdPersonStatus) other.GetComponent(typeof(ThirdPersonStatus));
+        ThirdPersonStatus controller = (ThirdPersonStatus) other.GetComponent(typeof(ThirdPersonStatus));
         if (controller)
             controller.FalloutDeath();
     }
