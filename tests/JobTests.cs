@@ -8,7 +8,7 @@ public class JobTests : SceneTest
     private static float Yaw(Transform t) { return (float) (2 * System.Math.Atan2(t.rotation.y, t.rotation.w) * 180 / System.Math.PI); }
 
     [Fact]
-    public void Job01_SplashFadesInAndOutThenHandsOverToTheMenu()
+    public void SplashFadesInAndOutThenHandsOverToTheMenu()
     {
         EngineHost.Load("splash");
         GameObject plane = GameObject.Find("pureplane"), loadplane = GameObject.Find("loadplane");
@@ -29,7 +29,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job02_MenuRaisesTheLogoOnTabletsAndSlidesTheButtonsUp()
+    public void MenuRaisesTheLogoOnTabletsAndSlidesTheButtonsUp()
     {
         foreach ((int width, int height, float rise) in new[] { (1280, 752, 0.75f), (1196, 720, 0.75f), (1024, 600, 0.5f), (1024, 552, 0.2f), (1024, 580, 0.35f), (480, 320, 0f) })
         {
@@ -50,7 +50,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job03_DashboardButtonOpensTheSocialDashboardOnceTheMenuIsShown()
+    public void DashboardButtonOpensTheSocialDashboardOnceTheMenuIsShown()
     {
         Load("logoscreen");
         int launches = GameController.openFeint.dashboardLaunches;
@@ -67,7 +67,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job04_VibrationSwitchIsSavedOnTheNextGuiPass()
+    public void VibrationSwitchIsSavedOnTheNextGuiPass()
     {
         Load("logoscreen");
         Send("IntroScreen", "StartGUI");
@@ -85,7 +85,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job05_TiltSteersTheBall()
+    public void TiltSteersTheBall()
     {
         Load("level");
         Input.acceleration = new Vector3(0.5f, 0.25f, -1);
@@ -100,7 +100,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job06_TiltMarkerFollowsTheTiltOnTheHud()
+    public void TiltMarkerFollowsTheTiltOnTheHud()
     {
         Load("level");
         Input.acceleration = new Vector3(0.5f, 0.25f, 0);
@@ -114,7 +114,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job07_ReadoutShowsTheTiltEveryHalfSecond()
+    public void ReadoutShowsTheTiltEveryHalfSecond()
     {
         Load("level");
         Input.acceleration = new Vector3(0.5f, 0.25f, 0);
@@ -125,7 +125,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job08_CameraFollowsTheBallAsTheCameraTriggerSays()
+    public void CameraFollowsTheBallAsTheCameraTriggerSays()
     {
         Load("level");
         Transform camera = GameObject.Find("Main Camera").transform;
@@ -140,7 +140,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job09_RidesSpinAndSlowTheBallWhileItRides()
+    public void RidesSpinAndSlowTheBallWhileItRides()
     {
         Load("level");
         foreach (string ride in new[] { "Carousel", "Mill" })
@@ -164,7 +164,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job10_LiftsPauseAndClangAtTheirEndsAndHoldTheBall()
+    public void LiftsPauseAndClangAtTheirEndsAndHoldTheBall()
     {
         Load("level");
         LiftMover lift = Get<LiftMover>("Lift");
@@ -209,7 +209,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job11_SlidingPlatformsGoBackAndForthOrFollowTheTilt()
+    public void SlidingPlatformsGoBackAndForthOrFollowTheTilt()
     {
         Load("level");
         Transform platform = GameObject.Find("SlidingPlatform").transform;
@@ -241,7 +241,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job12_SceneryMovesSpinsAndPulses()
+    public void SceneryMovesSpinsAndPulses()
     {
         Load("level");
         foreach ((string name, bool alongZ, float limit, float step) in new[] { ("Cloud", false, 24f, 0.2f), ("MovingLight", false, 32f, 0.2f), ("MovingObject", false, 12f, 0.12f), ("MovingObject2", true, 24f, 0.2f) })
@@ -283,7 +283,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job13_PickupsGrantTimeOrHealthAndGoAfterTheirSound()
+    public void PickupsGrantTimeOrHealthAndGoAfterTheirSound()
     {
         Load("level");
         ThirdPersonStatus status = Get<ThirdPersonStatus>("Player");
@@ -310,7 +310,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job14_DangerTriggersWarnWithTheirTypesBalloon()
+    public void DangerTriggersWarnWithTheirTypesBalloon()
     {
         GameController.SoundLevel = 0.7f;
         Load("level");
@@ -334,7 +334,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job15_FallingOutPutsTheBallBackAtRest()
+    public void FallingOutPutsTheBallBackAtRest()
     {
         Load("level");
         Rigidbody ball = Get<Rigidbody>("Player");
@@ -346,7 +346,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job16_LevelEndStopsTheBallAndGoesBackToTheMenu()
+    public void LevelEndStopsTheBallAndGoesBackToTheMenu()
     {
         Load("level");
         Rigidbody ball = Get<Rigidbody>("Player");
@@ -358,7 +358,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job17_PinsFallWhenHitDropsLandAndThePolicePropStays()
+    public void PinsFallWhenHitDropsLandAndThePolicePropStays()
     {
         Load("level");
         Rigidbody pin = Get<Rigidbody>("Pin");
@@ -388,7 +388,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job18_EditorResetAddsTheMissingColliderAsTriggerOrSolid()
+    public void EditorResetAddsTheMissingColliderAsTriggerOrSolid()
     {
         Load("level");
         (string prop, System.Type collider, bool trigger)[] props = { ("Coin1", typeof(SphereCollider), true), ("DangerHole", typeof(BoxCollider), true), ("Fallout", typeof(BoxCollider), true), ("MillCameraTrigger", typeof(BoxCollider), true), ("Pin", typeof(BoxCollider), false), ("Police", typeof(SphereCollider), false) };
