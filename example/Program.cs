@@ -31,8 +31,6 @@ public static class Program
         return Application.loadedLevelName == "logoscreen" ? 0 : 1;
     }
 
-    private static void Say(string what) { Console.WriteLine(what); }
-
     private static string F(float value) { return value.ToString("0.###", CultureInfo.InvariantCulture); }
 
     private static string V(Vector3 v) { return "(" + F(v.x) + ", " + F(v.y) + ", " + F(v.z) + ")"; }
@@ -53,9 +51,9 @@ public static class Program
             float t = Time.time;
             EngineHost.Step();
             if (frame == 0 || frame == 1 || frame == 10 || frame == 100 || frame == 175 || frame == 200)
-                Say(F(t) + " s: pureplane shown " + plane.active + ", alpha " + F(plane.transform.renderer.material.color.a) + ", loadplane shown " + loadplane.active);
+                Console.WriteLine(F(t) + " s: pureplane shown " + plane.active + ", alpha " + F(plane.transform.renderer.material.color.a) + ", loadplane shown " + loadplane.active);
             if (Application.loadedLevelName != "splash")
-                Say(F(t) + " s: loaded " + Application.loadedLevelName);
+                Console.WriteLine(F(t) + " s: loaded " + Application.loadedLevelName);
         }
     }
 
@@ -63,28 +61,28 @@ public static class Program
     {
         float y = GameObject.Find("smile").transform.position.y;
         EngineHost.Step(150);
-        Say("smile logo y " + F(y) + " -> " + F(GameObject.Find("smile").transform.position.y));
-        Say("before StartGUI: " + GUI.drawn.Count + " controls drawn");
+        Console.WriteLine("smile logo y " + F(y) + " -> " + F(GameObject.Find("smile").transform.position.y));
+        Console.WriteLine("before StartGUI: " + GUI.drawn.Count + " controls drawn");
         Send("IntroScreen", "StartGUI", null);
         EngineHost.Step();
         Rect dashboard = GUI.drawn[0], vibration = GUI.drawn[1];
-        Say("buttons drawn at offset " + F(dashboard.y - 278 * GameController.multiph) + " (-20 x multipw = " + F(-20 * GameController.multipw) + ")");
+        Console.WriteLine("buttons drawn at offset " + F(dashboard.y - 278 * GameController.multiph) + " (-20 x multipw = " + F(-20 * GameController.multipw) + ")");
         EngineHost.tap = Center(vibration);
         EngineHost.Step();
-        Say("tap on the switch: ffE " + PlayerPrefs.GetInt("ffE") + ", forceFeedbackEnabled " + GameController.forceFeedbackEnabled);
+        Console.WriteLine("tap on the switch: ffE " + PlayerPrefs.GetInt("ffE") + ", forceFeedbackEnabled " + GameController.forceFeedbackEnabled);
         EngineHost.Step();
-        Say("next GUI pass: ffE " + PlayerPrefs.GetInt("ffE") + ", forceFeedbackEnabled " + GameController.forceFeedbackEnabled);
+        Console.WriteLine("next GUI pass: ffE " + PlayerPrefs.GetInt("ffE") + ", forceFeedbackEnabled " + GameController.forceFeedbackEnabled);
         EngineHost.tap = new Vector2(1, 1);
         EngineHost.Step();
-        Say("tap elsewhere: dashboard launches " + GameController.openFeint.dashboardLaunches);
+        Console.WriteLine("tap elsewhere: dashboard launches " + GameController.openFeint.dashboardLaunches);
         EngineHost.tap = Center(dashboard);
         EngineHost.Step();
-        Say("tap on the dashboard button: dashboard launches " + GameController.openFeint.dashboardLaunches);
+        Console.WriteLine("tap on the dashboard button: dashboard launches " + GameController.openFeint.dashboardLaunches);
         GameController.forceFeedbackEnabled = 0;
         EngineHost.Load("logoscreen");
         Send("IntroScreen", "StartGUI", null);
         EngineHost.Step();
-        Say("menu restarted with ffE 1 stored: forceFeedbackEnabled " + GameController.forceFeedbackEnabled + " after the first pass");
+        Console.WriteLine("menu restarted with ffE 1 stored: forceFeedbackEnabled " + GameController.forceFeedbackEnabled + " after the first pass");
     }
 
     private static void Level()
@@ -94,41 +92,41 @@ public static class Program
         Collider police = Scenes.Get<Collider>("Police");
         Input.acceleration = tilt;
         EngineHost.Step(25);
-        Say("dir " + V(RigidController.dir) + ", ball velocity " + V(ball.velocity));
+        Console.WriteLine("dir " + V(RigidController.dir) + ", ball velocity " + V(ball.velocity));
         Rect marker = Scenes.Get<GUITexture>("TiltMarker").pixelInset;
-        Say("marker " + F(marker.width) + "x" + F(marker.height) + " at " + F(marker.x) + ", " + F(marker.y));
+        Console.WriteLine("marker " + F(marker.width) + "x" + F(marker.height) + " at " + F(marker.x) + ", " + F(marker.y));
         RigidController.InvertControls = true;
         EngineHost.Step();
         marker = Scenes.Get<GUITexture>("TiltMarker").pixelInset;
-        Say("inverted controls: marker at " + F(marker.x) + ", " + F(marker.y));
+        Console.WriteLine("inverted controls: marker at " + F(marker.x) + ", " + F(marker.y));
         RigidController.InvertControls = false;
-        Say("readout \"" + Scenes.Get<GUIText>("TiltReadout").text + "\"");
+        Console.WriteLine("readout \"" + Scenes.Get<GUIText>("TiltReadout").text + "\"");
 
-        Say("camera " + V(GameObject.Find("Main Camera").transform.position) + ", ball " + V(ball.transform.position));
+        Console.WriteLine("camera " + V(GameObject.Find("Main Camera").transform.position) + ", ball " + V(ball.transform.position));
         Send("MillCameraTrigger", "OnTriggerEnter", police);
-        Say("another collider enters the camera trigger: altezza " + F(SpecialFollow.altezza) + ", distanza " + F(SpecialFollow.distanza));
+        Console.WriteLine("another collider enters the camera trigger: altezza " + F(SpecialFollow.altezza) + ", distanza " + F(SpecialFollow.distanza));
         Send("MillCameraTrigger", "OnTriggerEnter", ball.collider);
         EngineHost.Step();
-        Say("ball enters the camera trigger: altezza " + F(SpecialFollow.altezza) + ", distanza " + F(SpecialFollow.distanza) + ", camera " + V(GameObject.Find("Main Camera").transform.position));
+        Console.WriteLine("ball enters the camera trigger: altezza " + F(SpecialFollow.altezza) + ", distanza " + F(SpecialFollow.distanza) + ", camera " + V(GameObject.Find("Main Camera").transform.position));
         Send("MillCameraTrigger", "OnTriggerExit", ball.collider);
-        Say("ball leaves: altezza " + F(SpecialFollow.altezza) + ", distanza " + F(SpecialFollow.distanza));
+        Console.WriteLine("ball leaves: altezza " + F(SpecialFollow.altezza) + ", distanza " + F(SpecialFollow.distanza));
 
         foreach (string ride in new[] { "Carousel", "Mill" })
         {
             Send(ride, "OnCollisionStay", new Collision(ball.gameObject));
-            Say("on the " + ride + ": " + Ball(ball));
+            Console.WriteLine("on the " + ride + ": " + Ball(ball));
             Send(ride, "OnCollisionExit", new Collision(ball.gameObject));
-            Say("off the " + ride + ": " + Ball(ball));
+            Console.WriteLine("off the " + ride + ": " + Ball(ball));
         }
         string[] rides = { "Carousel", "UFOsel", "Mill" };
         foreach (string ride in rides)
             Send(ride, "OnBecameInvisible", null);
         string before = Angles(rides);
         EngineHost.Step(10);
-        Say("off screen, angles " + before + " -> " + Angles(rides) + "; mill particles emit " + Scenes.Get<ParticleEmitter>("MillParticles").emit);
+        Console.WriteLine("off screen, angles " + before + " -> " + Angles(rides) + "; mill particles emit " + Scenes.Get<ParticleEmitter>("MillParticles").emit);
         Send("Mill", "OnBecameVisible", null);
         EngineHost.Step(10);
-        Say("mill seen again: angle " + Angles(new[] { "Mill" }) + ", particles emit " + Scenes.Get<ParticleEmitter>("MillParticles").emit);
+        Console.WriteLine("mill seen again: angle " + Angles(new[] { "Mill" }) + ", particles emit " + Scenes.Get<ParticleEmitter>("MillParticles").emit);
 
         Editor();
         Lifts(ball);
@@ -140,20 +138,20 @@ public static class Program
         ball.transform.position = new Vector3(3, -30, 3);
         ball.velocity = new Vector3(0, -9, 0);
         Send("Fallout", "OnTriggerEnter", police);
-        Say("another collider falls out: police prop still at " + V(police.transform.position));
+        Console.WriteLine("another collider falls out: police prop still at " + V(police.transform.position));
         Send("Fallout", "OnTriggerEnter", ball.collider);
-        Say("ball falls out: back at " + V(ball.transform.position) + ", velocity " + V(ball.velocity));
+        Console.WriteLine("ball falls out: back at " + V(ball.transform.position) + ", velocity " + V(ball.velocity));
 
         Props(ball);
 
         Send("EndLevel", "OnTriggerEnter", police);
         EngineHost.Step();
-        Say("another collider at the level end: scene " + Application.loadedLevelName);
+        Console.WriteLine("another collider at the level end: scene " + Application.loadedLevelName);
         ball.velocity = new Vector3(1, 0, 1);
         Send("EndLevel", "OnTriggerEnter", ball.collider);
-        Say("ball at the level end: velocity " + V(ball.velocity));
+        Console.WriteLine("ball at the level end: velocity " + V(ball.velocity));
         EngineHost.Step();
-        Say("scene " + Application.loadedLevelName);
+        Console.WriteLine("scene " + Application.loadedLevelName);
     }
 
     private static string Ball(Rigidbody ball)
@@ -174,39 +172,39 @@ public static class Program
     {
         UnityEngine.Object.Destroy(Scenes.Get<Collider>("Fallout"));
         EngineHost.Step();
-        Say("fall-out without a collider: " + (Scenes.Get<Collider>("Fallout") != null));
+        Console.WriteLine("fall-out without a collider: " + (Scenes.Get<Collider>("Fallout") != null));
         foreach (string prop in new[] { "Coin1", "DangerHole", "Fallout", "MillCameraTrigger", "Pin", "Police" })
         {
             Send(prop, "Reset", null);
             Collider collider = Scenes.Get<Collider>(prop);
-            Say(prop + " after the editor's Reset: " + collider.GetType().Name + ", trigger " + collider.isTrigger);
+            Console.WriteLine(prop + " after the editor's Reset: " + collider.GetType().Name + ", trigger " + collider.isTrigger);
         }
     }
 
     private static void Lifts(Rigidbody ball)
     {
         Send("Lift", "OnCollisionStay", new Collision(ball.gameObject));
-        Say("on the lift: " + Ball(ball) + ", lift layer " + GameObject.Find("Lift").layer);
+        Console.WriteLine("on the lift: " + Ball(ball) + ", lift layer " + GameObject.Find("Lift").layer);
         Send("Lift", "OnCollisionExit", new Collision(ball.gameObject));
-        Say("off the lift: " + Ball(ball) + ", lift layer " + GameObject.Find("Lift").layer);
+        Console.WriteLine("off the lift: " + Ball(ball) + ", lift layer " + GameObject.Find("Lift").layer);
         LiftMover lift = Scenes.Get<LiftMover>("Lift");
         lift.transform.position = new Vector3(0, lift.ylimitmax, 10);
         EngineHost.Step();
-        Say("lift at its top: loop playing " + lift.audio.isPlaying + ", clangs " + lift.audio.oneShots.Count);
+        Console.WriteLine("lift at its top: loop playing " + lift.audio.isPlaying + ", clangs " + lift.audio.oneShots.Count);
         EngineHost.Step();
-        Say("next frame: clangs " + lift.audio.oneShots.Count);
+        Console.WriteLine("next frame: clangs " + lift.audio.oneShots.Count);
         EngineHost.Step(149);
-        Say("151 frames at the top: loop playing " + lift.audio.isPlaying + ", clangs " + lift.audio.oneShots.Count + ", y " + F(lift.transform.position.y));
+        Console.WriteLine("151 frames at the top: loop playing " + lift.audio.isPlaying + ", clangs " + lift.audio.oneShots.Count + ", y " + F(lift.transform.position.y));
 
         LiftMoverTrigger triggerLift = Scenes.Get<LiftMoverTrigger>("TriggerLift");
         EngineHost.Step(10);
-        Say("trigger lift without the ball: y " + F(triggerLift.transform.position.y));
+        Console.WriteLine("trigger lift without the ball: y " + F(triggerLift.transform.position.y));
         Send("TriggerLift", "OnTriggerEnter", ball.collider);
         EngineHost.Step(10);
-        Say("ball inside the trigger lift: y " + F(triggerLift.transform.position.y) + ", " + Ball(ball) + ", layer " + triggerLift.gameObject.layer);
+        Console.WriteLine("ball inside the trigger lift: y " + F(triggerLift.transform.position.y) + ", " + Ball(ball) + ", layer " + triggerLift.gameObject.layer);
         Send("TriggerLift", "OnTriggerExit", ball.collider);
         EngineHost.Step(10);
-        Say("ball out: y " + F(triggerLift.transform.position.y) + ", " + Ball(ball) + ", layer " + triggerLift.gameObject.layer);
+        Console.WriteLine("ball out: y " + F(triggerLift.transform.position.y) + ", " + Ball(ball) + ", layer " + triggerLift.gameObject.layer);
     }
 
     private static void Platforms(Rigidbody ball)
@@ -214,20 +212,20 @@ public static class Program
         Transform platform = GameObject.Find("SlidingPlatform").transform;
         float x = platform.position.x;
         EngineHost.Step(10);
-        Say("sliding platform x " + F(x) + " -> " + F(platform.position.x));
+        Console.WriteLine("sliding platform x " + F(x) + " -> " + F(platform.position.x));
         Send("SlidingPlatform", "OnCollisionStay", new Collision(ball.gameObject));
-        Say("on it: " + Ball(ball));
+        Console.WriteLine("on it: " + Ball(ball));
         Send("SlidingPlatform", "OnCollisionExit", new Collision(ball.gameObject));
-        Say("off it: " + Ball(ball));
+        Console.WriteLine("off it: " + Ball(ball));
         Transform steered = GameObject.Find("SlidingTrigger").transform;
         float z = steered.position.z;
         Send("SlidingTrigger", "OnCollisionEnter", new Collision(ball.gameObject));
         EngineHost.Step(5);
-        Say("ball touches the steered platform, 5 frames with dir.z " + F(RigidController.dir.z) + ": z " + F(z) + " -> " + F(steered.position.z));
+        Console.WriteLine("ball touches the steered platform, 5 frames with dir.z " + F(RigidController.dir.z) + ": z " + F(z) + " -> " + F(steered.position.z));
         Send("SlidingTrigger", "OnCollisionExit", new Collision(ball.gameObject));
         z = steered.position.z;
         EngineHost.Step(5);
-        Say("ball off it: z " + F(z) + " -> " + F(steered.position.z));
+        Console.WriteLine("ball off it: z " + F(z) + " -> " + F(steered.position.z));
     }
 
     private static void Scenery()
@@ -239,68 +237,68 @@ public static class Program
         float range = Scenes.Get<Light>("Fire").range;
         Send("SlowRotator", "OnBecameInvisible", null);
         EngineHost.Step(10);
-        Say("before 10 frames:" + before);
+        Console.WriteLine("before 10 frames:" + before);
         foreach (string name in movers)
-            Say(name + " " + V(GameObject.Find(name).transform.position));
-        Say("seen rotator " + Angles(new[] { "Rotator" }) + ", unseen slow rotator " + Angles(new[] { "SlowRotator" }) + "; fire light range " + F(range) + " -> " + F(Scenes.Get<Light>("Fire").range));
-        Say("hammer velocity " + V(Scenes.Get<Rigidbody>("Hammer").velocity) + " (mass " + F(Scenes.Get<Rigidbody>("Hammer").mass) + ")");
+            Console.WriteLine(name + " " + V(GameObject.Find(name).transform.position));
+        Console.WriteLine("seen rotator " + Angles(new[] { "Rotator" }) + ", unseen slow rotator " + Angles(new[] { "SlowRotator" }) + "; fire light range " + F(range) + " -> " + F(Scenes.Get<Light>("Fire").range));
+        Console.WriteLine("hammer velocity " + V(Scenes.Get<Rigidbody>("Hammer").velocity) + " (mass " + F(Scenes.Get<Rigidbody>("Hammer").mass) + ")");
     }
 
     private static void Pickups(Rigidbody ball, Collider police)
     {
         ThirdPersonStatus status = Scenes.Get<ThirdPersonStatus>("Player");
         Send("Coin1", "OnTriggerEnter", police);
-        Say("another collider at a coin: time " + status.time + ", coin shown " + Scenes.Get<Renderer>("Coin1").enabled);
+        Console.WriteLine("another collider at a coin: time " + status.time + ", coin shown " + Scenes.Get<Renderer>("Coin1").enabled);
         foreach (string coin in new[] { "Coin1", "Coin5" })
         {
             Renderer shown = Scenes.Get<Renderer>(coin);
             Send(coin, "OnTriggerEnter", ball.collider);
             Send(coin, "OnTriggerEnter", ball.collider);
             GameObject bonus = GameObject.Find(coin == "Coin1" ? "GUItimebonus_1(Clone)" : "GUItimebonus_5(Clone)");
-            Say("ball takes " + coin + " twice: time " + status.time + ", " + bonus.name + " shown " + Scenes.Get<GUITexture>(bonus.name).enabled + ", coin shown " + shown.enabled + ", sounds at " + V(AudioSource.playedAtPoint[AudioSource.playedAtPoint.Count - 1].Value));
+            Console.WriteLine("ball takes " + coin + " twice: time " + status.time + ", " + bonus.name + " shown " + Scenes.Get<GUITexture>(bonus.name).enabled + ", coin shown " + shown.enabled + ", sounds at " + V(AudioSource.playedAtPoint[AudioSource.playedAtPoint.Count - 1].Value));
         }
         EngineHost.Step(26);
-        Say("after the sound's 0.5 s: coins there " + (GameObject.Find("Coin1") != null) + ", bonus clones there " + (GameObject.Find("GUItimebonus_1(Clone)") != null));
+        Console.WriteLine("after the sound's 0.5 s: coins there " + (GameObject.Find("Coin1") != null) + ", bonus clones there " + (GameObject.Find("GUItimebonus_1(Clone)") != null));
         Send("Health", "OnTriggerEnter", ball.collider);
-        Say("ball takes health: health " + status.health);
+        Console.WriteLine("ball takes health: health " + status.health);
         EngineHost.Step();
-        Say("next frame, with no sound: health pickup there " + (GameObject.Find("Health") != null));
+        Console.WriteLine("next frame, with no sound: health pickup there " + (GameObject.Find("Health") != null));
     }
 
     private static void Dangers(Rigidbody ball, Collider police)
     {
         GUITexture hole = Scenes.Get<GUITexture>("BalloonHoleDanger");
         AudioSource sound = Scenes.Get<AudioSource>("DangerHole");
-        Say("warning volume " + F(sound.volume) + " (SoundLevel " + F(GameController.SoundLevel) + ")");
+        Console.WriteLine("warning volume " + F(sound.volume) + " (SoundLevel " + F(GameController.SoundLevel) + ")");
         Send("DangerHole", "OnTriggerEnter", police);
-        Say("another collider enters: balloon shown " + hole.enabled);
+        Console.WriteLine("another collider enters: balloon shown " + hole.enabled);
         Send("DangerHole", "OnTriggerEnter", ball.collider);
-        Say("ball enters: hole balloon shown " + hole.enabled + ", sound playing " + sound.isPlaying);
+        Console.WriteLine("ball enters: hole balloon shown " + hole.enabled + ", sound playing " + sound.isPlaying);
         EngineHost.Step(50);
-        Say("50 frames on: balloon shown " + hole.enabled);
+        Console.WriteLine("50 frames on: balloon shown " + hole.enabled);
         Send("DangerHole", "OnTriggerEnter", ball.collider);
-        Say("ball enters again: balloon shown " + hole.enabled);
+        Console.WriteLine("ball enters again: balloon shown " + hole.enabled);
         EngineHost.Step(450);
         Send("DangerHole", "OnTriggerEnter", ball.collider);
-        Say("500 frames on, ball enters again: balloon shown " + hole.enabled);
+        Console.WriteLine("500 frames on, ball enters again: balloon shown " + hole.enabled);
         foreach (string type in new[] { "Slope", "Curve", "Generic" })
         {
             Send("Danger" + (type == "Generic" ? "Generico" : type), "OnTriggerEnter", ball.collider);
-            Say(type + " danger: Balloon" + type + "Danger shown " + Scenes.Get<GUITexture>("Balloon" + type + "Danger").enabled);
+            Console.WriteLine(type + " danger: Balloon" + type + "Danger shown " + Scenes.Get<GUITexture>("Balloon" + type + "Danger").enabled);
         }
         foreach (string type in new[] { "Hole", "Slope", "Curve", "Generico" })
             Send("Danger" + type, "OnDrawGizmos", null);
-        Say("editor icons: " + string.Join(", ", Gizmos.icons));
+        Console.WriteLine("editor icons: " + string.Join(", ", Gizmos.icons));
     }
 
     private static void Props(Rigidbody ball)
     {
         Rigidbody pin = Scenes.Get<Rigidbody>("Pin");
         Send("Pin", "OnCollisionEnter", new Collision(ball.gameObject));
-        Say("pin hit: kinematic " + pin.isKinematic + ", sounds played " + AudioSource.playedAtPoint.Count);
+        Console.WriteLine("pin hit: kinematic " + pin.isKinematic + ", sounds played " + AudioSource.playedAtPoint.Count);
         Send("Pin", "OnTriggerEnter", ball.collider);
         Send("Pin", "OnTriggerEnter", ball.collider);
-        Say("ball in the pin's trigger twice: sounds played " + AudioSource.playedAtPoint.Count);
+        Console.WriteLine("ball in the pin's trigger twice: sounds played " + AudioSource.playedAtPoint.Count);
         DroppableMover drop = Scenes.Get<DroppableMover>("Pin");
         drop.Bounce(new Vector3(1, 4, 0));
         drop.enabled = true;
@@ -308,8 +306,8 @@ public static class Program
         {
             EngineHost.Step();
             if (frame % 20 == 0 || !drop.enabled)
-                Say("dropped pin, frame " + frame + ": drawn at " + V(pin.transform.position) + (drop.enabled ? "" : ", stopped on the floor"));
+                Console.WriteLine("dropped pin, frame " + frame + ": drawn at " + V(pin.transform.position) + (drop.enabled ? "" : ", stopped on the floor"));
         }
-        Say("police prop kinematic " + Scenes.Get<Rigidbody>("Police").isKinematic);
+        Console.WriteLine("police prop kinematic " + Scenes.Get<Rigidbody>("Police").isKinematic);
     }
 }
